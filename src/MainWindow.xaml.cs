@@ -26,8 +26,11 @@ namespace WPF.DataTemplate
         {
             // Only data rows of type GridViewRow get the handlers, and they must have a second
             // cell; index 1 is the editable date column.
+            // A row loaded again drops its handlers first, so each hover edits once.
             if (e.Row is GridViewRow && e.Row.Cells.Count >= 2)
             {
+                e.Row.Cells[1].MouseEnter -= new System.Windows.Input.MouseEventHandler(MainWindow_MouseEnter);
+                e.Row.Cells[1].MouseLeave -= new System.Windows.Input.MouseEventHandler(MainWindow_MouseLeave);
                 e.Row.Cells[1].MouseEnter += new System.Windows.Input.MouseEventHandler(MainWindow_MouseEnter);
                 e.Row.Cells[1].MouseLeave += new System.Windows.Input.MouseEventHandler(MainWindow_MouseLeave);
             }
